@@ -1,0 +1,4 @@
+public class RotateArrow
+{
+	public static int index;
+}

@@ -1,0 +1,4 @@
+public class crashcheck
+{
+	public static bool Levelfail;
+}
