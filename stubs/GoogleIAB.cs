@@ -1,4 +1,5 @@
 // Stand-in for the Google Play billing plug-in (namespace Prime31): no store is reached and nothing is paid.
+// It answers on the next frame.
 // A purchase always fails as unpaid; the inventory holds only the products in owned, which nothing in the game
 // or the start fills: only a test's own call may.
 using System;
@@ -22,7 +23,7 @@ namespace Prime31
 
 		public static void purchaseProduct(string sku, string developerPayload)
 		{
-			GoogleIABManager.failPurchase("unpaid: " + sku);
+			Engine.nextFrame.Add(() => GoogleIABManager.failPurchase("unpaid: " + sku));
 		}
 
 		public static void queryInventory(string[] skus)
@@ -31,7 +32,7 @@ namespace Prime31
 			foreach (string sku in skus)
 				if (owned.Contains(sku))
 					purchases.Add(new GooglePurchase { productId = sku });
-			GoogleIABManager.inventory(purchases);
+			Engine.nextFrame.Add(() => GoogleIABManager.inventory(purchases));
 		}
 	}
 

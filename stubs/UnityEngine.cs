@@ -376,6 +376,8 @@ namespace UnityEngine
 		public static string scene;
 		public static int frame;
 		internal static string pending;
+		// Callbacks of the plug-in stand-ins, which answer on the next frame as the real services answer later.
+		internal static List<Action> nextFrame = new List<Action>();
 		internal static List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
 		static List<Routine> routines = new List<Routine>();
 		static HashSet<(SphereCollider, SphereCollider)> contacts = new HashSet<(SphereCollider, SphereCollider)>();
@@ -397,6 +399,7 @@ namespace UnityEngine
 			objects = new List<GameObject>();
 			routines.Clear();
 			destroys.Clear();
+			nextFrame.Clear();
 			contacts.Clear();
 			scene = name;
 			Console.WriteLine("== scene " + name);
@@ -418,6 +421,10 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
+			Action[] answers = nextFrame.ToArray();
+			nextFrame.Clear();
+			foreach (Action answer in answers)
+				answer();
 			List<MonoBehaviour> all = Behaviours();
 			foreach (MonoBehaviour b in all)
 				if (Live(b))
