@@ -71,7 +71,7 @@ public class AddForce : MonoBehaviour {
 			// covers about 2.58 units per second.
 			dir = (fr.transform.position- bk.transform.position) ;
 			dir.Normalize();
-			if(SecondTrain==false)
+			if(SecondTrain==false && ThirdTrain==false)
 			{
 				transform.position += dir*Speed;
 			}

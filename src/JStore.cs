@@ -33,6 +33,8 @@ public class JStore : MonoBehaviour
 		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
 		GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
 		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
+		// Restores the products bought before.
+		GoogleIAB.queryInventory(new string[] { "com.daldalor.trainmaze.noads", "com.daldalor.trainmaze.extra5secondsinalllevels", "com.daldalor.trainmaze.extra10seconds", "com.daldalor.trainmaze.extra30seconds", "com.daldalor.trainmaze.extra1minute", "com.daldalor.trainmaze.extra2minutes" });
 		
 		 onTimeclick=false;
 	}
