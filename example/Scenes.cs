@@ -124,8 +124,12 @@ public static class Scenes
 		Tex("LevelcomTxt", .286f, 1.2f);
 		Tex("LevelStars", .15f, -.2f);
 		Tex("Facebook", .1f, .9f);
-		foreach (string name in new string[] { "HomeBTN", "MoreGamesBTN", "PlayBTN", "LB", "ACH" })
-			Tex(name, -.2f, .15f);
+		// Each button starts one screen to the right of where its tween ends.
+		Tex("HomeBTN", 1.65f, .15f);
+		Tex("MoreGamesBTN", 1.73f, .15f);
+		Tex("PlayBTN", 1.4f, .15f);
+		Tex("LB", 1.2f, .15f);
+		Tex("ACH", 1.28f, .15f);
 		Tex("Store", .79f, 1.2f);
 		for (int i = 1; i <= 3; i++)
 			Tex("Star" + i, .3f + .1f * i, .7f);
