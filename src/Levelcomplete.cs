@@ -194,8 +194,8 @@ public class Levelcomplete : MonoBehaviour
 				Menu.LevelNo = "Level" + Menu.CurrentLevel;
 				Application.LoadLevel(Menu.LevelNo);
             // This write runs after LoadLevel returns, so the unlocked-level value is still saved
-            // when Play starts the next level.
-            PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, Menu.CurrentLevel);
+            // when Play starts the next level; replaying an earlier level never lowers it.
+            PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, Math.Max(Menu.CurrentLevel, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)));
 			
 		
 		}

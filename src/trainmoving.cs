@@ -44,11 +44,8 @@ public class trainmoving : MonoBehaviour {
 				if (targetwaypoint >= waypoints.Length) 
 				{
 					targetwaypoint = 0;
-				}
-				else
-				{
 
-					// Reaching any waypoint but the last sends the train back to its starting
+					// Reaching the last waypoint sends the train back to its starting
 					// position and shows a new random model.
 					transform.position = tsrmposi;
 					for (int i=0;i<Trains.Length;i++)

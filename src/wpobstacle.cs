@@ -41,7 +41,7 @@ public class wpobstacle : MonoBehaviour {
 			}
 			else
 			{
-				transform.rotation = new Quaternion(0,0,0,0);
+				transform.rotation = Quaternion.identity;
 			}
 		}
 

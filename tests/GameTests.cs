@@ -168,6 +168,11 @@ public class GameTests
 		Assert.Equal("Level2", Engine.scene);
 		Assert.Equal(2, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
 
+		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 5);
+		Load("levelcomplete");
+		Tap("PlayBTN");
+		Assert.Equal(5, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
+
 		Load("levelcomplete");
 		Tap("HomeBTN");
 		Assert.Equal("menu_test", Engine.scene);
@@ -280,10 +285,10 @@ public class GameTests
 	[Fact]
 	public void Scenery()
 	{
-		Load("menu_test", 1.4f);
-		Assert.NotEqual(0, At("menutrain").x);
+		Load("menu_test", 4.4f);
+		Assert.InRange(At("menutrain").x, -3, -2);
 		Engine.Wait(.2f);
-		Assert.InRange(At("menutrain").x, -.5f, 0);
+		Assert.InRange(At("menutrain").x, 0, .5f);
 		Assert.Single(new[] { "model1", "model2", "model3" }, m => GameObject.Find(m));
 		Assert.NotEqual(Quaternion.identity, GameObject.Find("wheel").transform.rotation);
 
