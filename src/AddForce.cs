@@ -13,7 +13,7 @@ public class AddForce : MonoBehaviour {
 
 	public static bool Timer;
 	
-	private string l11 = "levelcomplete";
+	private string levelCompleteScene = "levelcomplete";
 
 	GameObject AllButtons;
 
@@ -120,7 +120,7 @@ public class AddForce : MonoBehaviour {
                     Menu.CurrentLevel++;
                 }
 
-			Application.LoadLevel(l11);
+			Application.LoadLevel(levelCompleteScene);
 
 			Speed = 0;
 			TrainMove=true;

@@ -19,7 +19,7 @@ public class JStore : MonoBehaviour
 	public GUITexture btn5;
 	public GUITexture btn6;
 	
-	private bool onTimeclick;
+	private bool purchasePending;
 	private bool mgamesclicked;
 	void Start()
 	{
@@ -36,7 +36,7 @@ public class JStore : MonoBehaviour
 		// Restores the products bought before.
 		GoogleIAB.queryInventory(new string[] { "com.daldalor.trainmaze.noads", "com.daldalor.trainmaze.extra5secondsinalllevels", "com.daldalor.trainmaze.extra10seconds", "com.daldalor.trainmaze.extra30seconds", "com.daldalor.trainmaze.extra1minute", "com.daldalor.trainmaze.extra2minutes" });
 		
-		 onTimeclick=false;
+		 purchasePending=false;
 	}
 	void checkLocks()
 	{
@@ -50,7 +50,7 @@ public class JStore : MonoBehaviour
 	}
 	void purchaseSucceededEvent( GooglePurchase purchase )
 	{
-		onTimeclick=false;
+		purchasePending=false;
 		
 		
 		if(purchase.productId == "com.daldalor.trainmaze.noads")
@@ -78,7 +78,7 @@ public class JStore : MonoBehaviour
 	}
 	void purchaseFailedEvent( string error, int err)
 	{
-		onTimeclick=false;
+		purchasePending=false;
 	}
 	private void queryInventoryFailedEvent( string error )
 	{
@@ -122,52 +122,52 @@ public class JStore : MonoBehaviour
 		if(Input.GetMouseButtonDown(0) && !WebViewTest.ismoreGamesShowing)
 		{
 			
-			if(btn1.GetScreenRect().Contains(Input.mousePosition) && !onTimeclick)
+			if(btn1.GetScreenRect().Contains(Input.mousePosition) && !purchasePending)
 			{
 				Debug.Log("Btn Click1");
                 GoogleIAB.purchaseProduct("com.daldalor.trainmaze.noads", "payload that gets stored and returned");
                 
-				onTimeclick=true;
+				purchasePending=true;
 			}
-			if(btn2.GetScreenRect().Contains(Input.mousePosition) && !onTimeclick)
+			if(btn2.GetScreenRect().Contains(Input.mousePosition) && !purchasePending)
 			{
 				Debug.Log("Btn Click2");
                 GoogleIAB.purchaseProduct("com.daldalor.trainmaze.extra5secondsinalllevels", "payload that gets stored and returned");
 
 
-				onTimeclick=true;
+				purchasePending=true;
 			}
-			if(btn3.GetScreenRect().Contains(Input.mousePosition) && !onTimeclick)
+			if(btn3.GetScreenRect().Contains(Input.mousePosition) && !purchasePending)
 			{
 				Debug.Log("Btn Click3");
                 GoogleIAB.purchaseProduct("com.daldalor.trainmaze.extra10seconds", "payload that gets stored and returned");
 
 				
-				onTimeclick=true;
+				purchasePending=true;
 			}
-			if(btn4.GetScreenRect().Contains(Input.mousePosition) && !onTimeclick)
+			if(btn4.GetScreenRect().Contains(Input.mousePosition) && !purchasePending)
 			{
 				Debug.Log("Btn Click4");
                 GoogleIAB.purchaseProduct("com.daldalor.trainmaze.extra30seconds", "payload that gets stored and returned");
 				
 			
-				onTimeclick=true;
+				purchasePending=true;
 			}
-			if(btn5.GetScreenRect().Contains(Input.mousePosition) && !onTimeclick)
+			if(btn5.GetScreenRect().Contains(Input.mousePosition) && !purchasePending)
 			{
 				Debug.Log("Btn Click5");
                 GoogleIAB.purchaseProduct("com.daldalor.trainmaze.extra1minute", "payload that gets stored and returned");
 				
 			
-				onTimeclick=true;
+				purchasePending=true;
 			}
-			if(btn6.GetScreenRect().Contains(Input.mousePosition) && !onTimeclick )
+			if(btn6.GetScreenRect().Contains(Input.mousePosition) && !purchasePending )
 			{
 				Debug.Log("Btn Click5");
                 GoogleIAB.purchaseProduct("com.daldalor.trainmaze.extra2minutes", "payload that gets stored and returned");
 				
 			
-				onTimeclick=true;
+				purchasePending=true;
 			}
 			
 		}

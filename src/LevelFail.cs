@@ -49,10 +49,10 @@ public class LevelFail : MonoBehaviour
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
-			MovementControl(Input.mousePosition);
+			ClickControl(Input.mousePosition);
 		}
 	}
-	void MovementControl(Vector2 position)
+	void ClickControl(Vector2 position)
 	{
 		
 		if(HomeBT.GetScreenRect().Contains(position) && HomeBT.gameObject.activeInHierarchy)

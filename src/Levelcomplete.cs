@@ -9,7 +9,7 @@ public class Levelcomplete : MonoBehaviour
     GUITexture MoreGamesBTN, LevelcomTxt, LevelStars, LB, ACH, Facebook, Storebt, prw, cup1;
     GameObject Effect, Board, raysbig, effstar1, Effectposi, Effectstar1, Effectstar2, Effectstar3;
     public static Levelcomplete mee;
-    Color cc;
+    Color cupColor;
     public GameObject StorePage;
     int mystar = 0;
 
@@ -31,8 +31,8 @@ public class Levelcomplete : MonoBehaviour
         cup1 = GUIUtils.FindAndFit("cup1");
         // Color is a struct that starts as (0,0,0,0), so the cup starts invisible until effects()
         // at 2 s sets it to 0.6 grey.
-        cc.a = 0;
-        cup1.guiTexture.color = cc;
+        cupColor.a = 0;
+        cup1.guiTexture.color = cupColor;
 
         HomeBTN = GUIUtils.FindAndFit("HomeBTN");
         MoreGamesBTN = GUIUtils.FindAndFit("MoreGamesBTN");
@@ -118,11 +118,11 @@ public class Levelcomplete : MonoBehaviour
     void effects()
     {
         GameObject tempeff = Instantiate(Effect, Effectposi.transform.position, Effectposi.transform.rotation) as GameObject;
-        cc.r = .6f;
-        cc.g = .6f;
-        cc.b = .6f;
-        cc.a = .6f;
-        cup1.guiTexture.color = cc;
+        cupColor.r = .6f;
+        cupColor.g = .6f;
+        cupColor.b = .6f;
+        cupColor.a = .6f;
+        cup1.guiTexture.color = cupColor;
         Destroy(tempeff, 1f);
     }
     void Staranim2()
@@ -148,10 +148,10 @@ public class Levelcomplete : MonoBehaviour
         // Each tap tests every button with separate ifs, so overlapping rectangles fire more than
         // one action.
         if(Input.GetMouseButtonDown(0))
-        	MovementControl(Input.mousePosition);
+        	ClickControl(Input.mousePosition);
     }
 
-    void MovementControl(Vector2 position)
+    void ClickControl(Vector2 position)
     {
 		// The store check comes first, so isStore is already true when the Home and Play checks
 		// run on the same tap.

@@ -20,7 +20,7 @@ public class menunew : MonoBehaviour
 		Color czero;
 		GUI cc;
 
-		Vector3[] newposi = new Vector3[4];
+		Vector3[] settingsPositions = new Vector3[4];
 
 		// Use this for initialization
 		void Start ()
@@ -49,12 +49,12 @@ public class menunew : MonoBehaviour
 				moregamesn =  GUIUtils.FindAndFit ("moregamesn");
 		
 		
-				// newposi holds 4 entries, so settingsarr must have at most 4 items or this
+				// settingsPositions holds 4 entries, so settingsarr must have at most 4 items or this
 				// indexing throws.
 				for (int i = 0; i < settingsarr.Length; i++) {
 						// The layout position is saved before the item is moved away, because
 						// settingsfun tweens back to it.
-						newposi [i] = settingsarr [i].transform.position;
+						settingsPositions [i] = settingsarr [i].transform.position;
 		
 						// GUITexture uses viewport coordinates, so x of 1 puts the item at the
 						// right screen edge with no animation.
@@ -124,7 +124,7 @@ public class menunew : MonoBehaviour
 						settingsarr [i].enabled = true;
 						// Delays grow by 0.2 seconds per item, so 4 items start at 0.2, 0.4, 0.6
 						// and 0.8 seconds.
-						iTween.MoveTo (settingsarr [i].gameObject, iTween.Hash ("x", newposi [i].x, "y", newposi [i].y, "z", newposi [i].z, "time", 0.5f, "delay", 0.2f * (i + 1), "easetype", "easeOutBack"));
+						iTween.MoveTo (settingsarr [i].gameObject, iTween.Hash ("x", settingsPositions [i].x, "y", settingsPositions [i].y, "z", settingsPositions [i].z, "time", 0.5f, "delay", 0.2f * (i + 1), "easetype", "easeOutBack"));
 			
 				}
 

@@ -7,7 +7,7 @@ public class trainmoving : MonoBehaviour {
 	public Transform[] waypoints;
 	public bool loop;
 	bool isstart;
-	Vector3 tsrmposi;
+	Vector3 startPosition;
 	Vector3 currentHeading;
 	Vector3 targetHeading;
 	int targetwaypoint;
@@ -20,7 +20,7 @@ public class trainmoving : MonoBehaviour {
 	void Start ()
 	{
 		StartCoroutine(wait());
-		tsrmposi =transform.position;
+		startPosition =transform.position;
 		_transform = transform;
 		targetwaypoint = 0;
 		tyrestop =false;
@@ -47,7 +47,7 @@ public class trainmoving : MonoBehaviour {
 
 					// Reaching the last waypoint sends the train back to its starting
 					// position and shows a new random model.
-					transform.position = tsrmposi;
+					transform.position = startPosition;
 					for (int i=0;i<Trains.Length;i++)
 					{
 						Trains[i].SetActive(false);
