@@ -53,8 +53,8 @@ public class AddForce : MonoBehaviour {
 		bk = transform.FindChild("backdir").gameObject;
         
 
-		// -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen awake during play.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen awake during play.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	void Awake()

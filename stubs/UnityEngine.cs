@@ -310,6 +310,11 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public static class Time
 	{
 		public const float deltaTime = 1 / 60f;

@@ -1,4 +1,4 @@
-// The jobs, run through the example's scenes on the engine stand-in's frame loop, as a player taps and waits.
+// The game's screens, run through the example's scenes on the engine stand-in's frame loop, as a player taps and waits.
 using System.IO;
 using System.Linq;
 using Prime31;
